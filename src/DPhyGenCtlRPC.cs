@@ -37,7 +37,7 @@ namespace DPhyGenCtlRPC
 		int RPCCmd<T1,T2,T3,T4>(int cmdCode, T1 arg1,T2 arg2,T3 arg3, T4 arg4, ref string errMsg, ref string statusMsg);
 		int RPCQuery<T1>(int cmdCode, ref T1 respVal, ref string errMsg, ref string statusMsg);
 		int RPCQuery<T1,T2>(int cmdCode, T1 arg1, ref T2 respVal, ref string errMsg, ref string statusMsg);
-		int RPCQuery<T1,T2,T3>(int cmdCode, T1 arg1, T2 arg2, T3 respVal,  ref string errMsg, ref string statusMsg);
+		int RPCQuery<T1,T2,T3>(int cmdCode, T1 arg1, T2 arg2, ref T3 respVal,  ref string errMsg, ref string statusMsg);
 		int MIPICmd(int cmdCode, int DCSCmdCode, bool BTA, int DTMode, int VC,int arg1, int arg2, int arg3, string fn, byte[] data,ref string errMsg, ref string statusMsg);
 		int AddMIPICmd(string cmdName, int cmdCode, int DCSCmdCode, bool BTA, int DTMode, int VC,int arg1, int arg2, int arg3, string fn, byte[] data,ref string errMsg, ref string statusMsg);
 		int ImpairedMIPICmd(int cmdCode, int DCSCmdCode, bool BTA, int DTMode, int VC, 
@@ -215,14 +215,16 @@ namespace DPhyGenCtlRPC
 			return r;
 		}
 		/// <summary>
-		/// The value returned is the result of parsing respVal. The RPCCommand result is
-		/// overwritten, so a failed command shows up only through the parse and the error text.
+		/// A negative RPCCommand result is returned before parsing, leaving respVal untouched.
+		/// Otherwise the value returned is the result of parsing respVal.
 		/// </summary>
 		public int RPCQuery<T1>(int cmdCode, ref T1 respVal, ref string errMsg, ref string statusMsg)
 		{
 			int r;
 			byte[] resp=null;
 			r=RPCCommand(cmdCode,null,ref resp);
+			if(r<0)
+				return r;
 			var data=new byte[0];
 			ParseResponse(resp,ref data,ref errMsg,ref statusMsg);
 			r=Marshal.ParseArgs(data,ref respVal);
@@ -230,7 +232,7 @@ namespace DPhyGenCtlRPC
 			return r;
 		}
 		/// <summary>
-		/// Unlike the single-argument query, this one returns the command's negative result before
+		/// Like the single-argument query, this one returns the command's negative result before
 		/// parsing, leaving respVal untouched.
 		/// </summary>
 		public int RPCQuery<T1,T2>(int cmdCode, T1 arg1, ref T2 respVal, ref string errMsg, ref string statusMsg)
@@ -251,17 +253,20 @@ namespace DPhyGenCtlRPC
 			return r;
 		}
 		/// <summary>
-		/// respVal is passed by value here, so the parsed reply is not handed back to the caller.
-		/// Only the error and status text and the command result come back.
+		/// The same as the two-argument query, with both arguments sent.
 		/// </summary>
-		public int RPCQuery<T1,T2,T3>(int cmdCode, T1 arg1, T2 arg2, T3 respVal, ref string errMsg, ref string statusMsg){
+		public int RPCQuery<T1,T2,T3>(int cmdCode, T1 arg1, T2 arg2, ref T3 respVal, ref string errMsg, ref string statusMsg){
 			byte[] cmd;
 			byte[] resp=null;
 			var r=Marshal.MarshalArgs(arg1,arg2,out cmd);
 			if(r<0)
 				return -5000;
 			r=RPCCommand(cmdCode,cmd,ref resp);
-			ParseResponse(resp,ref respVal,ref errMsg,ref statusMsg);
+			if(r<0)
+				return r;
+			byte[] data=new byte[0];
+			ParseResponse(resp,ref data,ref errMsg,ref statusMsg);
+			r=Marshal.ParseArgs(data,ref respVal);
 			return r;
 		}
 		//******custom commands
