@@ -90,6 +90,14 @@ namespace DPhyGenCtlRPC
 			if(r<0)
 				Marshal.ParseArgs(resp,ref errMsg,ref statusMsg);
 		}
+		static int PrefixedLength(string s)
+		{
+			var n=Encoding.ASCII.GetByteCount(s);
+			var l=n+1;
+			for(;n>=128;n>>=7)
+				l++;
+			return l;
+		}
 		//
 		// RPC commands
 		//
@@ -282,9 +290,9 @@ namespace DPhyGenCtlRPC
 				cmdCode|=((VC&3)<<6);
 
 			// 28 bytes hold the seven 4-byte ints written below, with BTA written as an int.
-			// BinaryWriter puts a length prefix in front of fn, which takes one byte only while fn
-			// is under 128 bytes. For example, fn="abc" with no data gives 28+3+1=32.
-			var l=28 + System.Text.Encoding.ASCII.GetByteCount(fn) + 1;
+			// BinaryWriter puts a length prefix in front of fn, one byte for each 7 bits of its
+			// length. For example, fn="abc" with no data gives 28+3+1=32.
+			var l=28 + PrefixedLength(fn);
 			if(data!=null)
 				l+=data.Length;
 			try
@@ -328,10 +336,9 @@ namespace DPhyGenCtlRPC
 			if((cmdCode & 0x400)==0x400 || (cmdCode & 0x500)==0x500)
 				cmdCode|=((VC&3)<<6);
 
-			// The same layout as MIPICmd, plus cmdName, which carries its own one-byte length
-			// prefix.
-			var l=28 + System.Text.Encoding.ASCII.GetByteCount(fn) + 1;
-			l+=(System.Text.Encoding.ASCII.GetByteCount(cmdName) + 1);
+			// The same layout as MIPICmd, plus cmdName, which carries its own length prefix.
+			var l=28 + PrefixedLength(fn);
+			l+=PrefixedLength(cmdName);
 			if(data!=null)
 				l+=data.Length;
 			try
@@ -390,7 +397,7 @@ namespace DPhyGenCtlRPC
 			// 44 bytes hold eleven 4-byte ints: the seven of MIPICmd plus customECC, customCRC,
 			// errByteOff and errByteMask. For example, fn="ab" with 4 data bytes gives
 			// 44+2+1+4=51.
-			var l=44 + System.Text.Encoding.ASCII.GetByteCount(fn) + 1;
+			var l=44 + PrefixedLength(fn);
 			if(data!=null)
 				l+=data.Length;
 			try
@@ -445,8 +452,8 @@ namespace DPhyGenCtlRPC
 			}
 
 			// The same as ImpairedMIPICmd's length, plus a prefixed cmdName that is written first.
-			var l=44 + System.Text.Encoding.ASCII.GetByteCount(fn) + 1;
-			l+=(System.Text.Encoding.ASCII.GetByteCount(cmdName) + 1);
+			var l=44 + PrefixedLength(fn);
+			l+=PrefixedLength(cmdName);
 			if(data!=null)
 				l+=data.Length;
 			try
